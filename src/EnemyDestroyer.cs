@@ -17,10 +17,8 @@ public class EnemyDestroyer : MonoBehaviour {
 		if(collision.gameObject.tag=="enemy")
 		{
 			GameObject.Destroy(collision.gameObject);
+			GameManager.Instance.EnemyKilled ++;
+			Debug.Log (GameManager.Instance.EnemyKilled+"Enemy destroyed");
 		}
-
-		// Counts every collision, whether or not the other object is an enemy.
-		GameManager.Instance.EnemyKilled ++;
-		Debug.Log (GameManager.Instance.EnemyKilled+"Enemy destroyed");
 	}
 }

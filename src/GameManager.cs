@@ -148,12 +148,12 @@ public class GameManager : MonoBehaviour {
 		Score = 0;
 
 
-		// Jet4 is only turned on for selection 3 and never turned off for 0 to 2.
 		if(CurrentSelectedjet == 0)
 		{
 			Jet1.SetActive(true);
 			Jet2.SetActive(false);
 			Jet3.SetActive(false);
+			Jet4.SetActive(false);
 
 			Jet1.SendMessage("MeshEnable");
 			
@@ -164,6 +164,7 @@ public class GameManager : MonoBehaviour {
 			Jet1.SetActive(false);
 			Jet2.SetActive(true);
 			Jet3.SetActive(false);
+			Jet4.SetActive(false);
 			Jet2.SendMessage("MeshEnable");
 			
 			PlayerTransform = Jet2.transform;
@@ -173,6 +174,7 @@ public class GameManager : MonoBehaviour {
 			Jet1.SetActive(false);
 			Jet2.SetActive(false);
 			Jet3.SetActive(true);
+			Jet4.SetActive(false);
 
 			Jet3.SendMessage("MeshEnable");
 
@@ -183,7 +185,6 @@ public class GameManager : MonoBehaviour {
 			Jet1.SetActive(false);
 			Jet2.SetActive(false);
 			Jet3.SetActive(false);
-			// Jet4 is not turned off by DisablePlayers at game end.
 			Jet4.SetActive(true);
 			
 			Jet4.SendMessage("MeshEnable");
@@ -205,6 +206,7 @@ public class GameManager : MonoBehaviour {
 		Jet1.SetActive(false);
 		Jet2.SetActive(false);
 		Jet3.SetActive(false);
+		Jet4.SetActive(false);
 	}
 
 	public void EnablePlayers()
