@@ -75,7 +75,7 @@ public static class Program {
 
 	/// <summary>What a screen would show: the scenes' active objects, the labels, and the clones by tag.</summary>
 	static void Show() {
-		var active = Frames.Objects.Where(o => o.activeSelf).ToList();
+		var active = Frames.objects.Where(o => o.activeSelf).ToList();
 		var clones = active.Where(o => o.name.EndsWith("(Clone)")).ToList();
 		Console.WriteLine("time " + Time.time.ToString("0.0", CultureInfo.InvariantCulture));
 		Console.WriteLine("on: " + string.Join(" ", active.Except(clones).Select(o => o.name + At(o.transform.position))));

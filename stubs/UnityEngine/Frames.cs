@@ -19,8 +19,6 @@ namespace UnityEngine {
 		internal static readonly List<GameObject> dying = new List<GameObject>();
 		internal static string nextScene;
 
-		public static IEnumerable<GameObject> Objects { get { return objects; } }
-
 		public static void Run(float seconds) {
 			for (int i = (int)Math.Round(seconds / Frame); i > 0 && !Application.quitRequested; i--)
 				Step();

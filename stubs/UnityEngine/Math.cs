@@ -28,7 +28,6 @@ namespace UnityEngine {
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.n + b.n); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.n - b.n); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.n * d); }
-		public static Vector3 operator *(float d, Vector3 a) { return a * d; }
 		public static bool operator ==(Vector3 a, Vector3 b) { return a.n == b.n; }
 		public static bool operator !=(Vector3 a, Vector3 b) { return a.n != b.n; }
 		public override bool Equals(object o) { return o is Vector3 v && v == this; }
