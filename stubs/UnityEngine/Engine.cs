@@ -38,21 +38,26 @@ namespace UnityEngine {
 
 		const string FileName = "PlayerPrefs.txt";
 
+		static Dictionary<string, int> prefs;
+
+		/// <summary>Read from the file once; every SetInt writes it back.</summary>
 		static Dictionary<string, int> Load() {
-			if (!File.Exists(FileName))
-				return new Dictionary<string, int>();
-			return File.ReadAllLines(FileName).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1]));
+			if (prefs == null)
+				prefs = File.Exists(FileName) ? File.ReadAllLines(FileName).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1])) : new Dictionary<string, int>();
+			return prefs;
 		}
 
 		public static int GetInt(string key) { return Load().TryGetValue(key, out var v) ? v : 0; }
 
 		public static void SetInt(string key, int value) {
-			var prefs = Load();
-			prefs[key] = value;
+			Load()[key] = value;
 			File.WriteAllLines(FileName, prefs.Select(p => p.Key + "=" + p.Value));
 		}
 
-		public static void DeleteAll() { File.Delete(FileName); }
+		public static void DeleteAll() {
+			prefs = null;
+			File.Delete(FileName);
+		}
 	}
 
 	public static class Debug {
