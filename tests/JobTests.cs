@@ -177,6 +177,7 @@ public class JobTests {
 		Do("click MainMenu OnPlayButtonClick", "wait 0.1", Left, Left, Left, Select);
 		Assert.NotNull(Find("Jet4"));
 		Die("Jet4");
+		Assert.Null(Find("Jet4"));
 		GM.Score = 7;
 		GM.EnemyKilled = 2;
 		GM.MissilePoints = 1;
