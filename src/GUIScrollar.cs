@@ -2,9 +2,12 @@ using UnityEngine;
 
 public class GUIScrollar : MonoBehaviour {
 
+	private float startTime;
+
 	// Use this for initialization
 	void Start () {
 
+		startTime = Time.time;
 		float mnMax = Random.Range(1f,2f);
 		// Random.Range(-1,1) on ints gives only -1 or 0, so x starts at -mnMax or 0.
 		transform.position = new Vector3(mnMax * (Random.Range(-1,1)), mnMax,transform.position.z);
@@ -15,9 +18,9 @@ public class GUIScrollar : MonoBehaviour {
 
 
 		if (transform.position != Vector3.zero) {
-			// The lerp factor grows with time since startup, reaches 1 after 2 seconds and then
+			// The lerp factor grows with time since Start, reaches 1 after 2 seconds and then
 			// snaps to zero.
-			transform.position = new Vector3 (Mathf.Lerp (transform.position.x, 0, (Time.time) / 2), Mathf.Lerp (transform.position.y, 0, (Time.time) / 2), transform.position.z);
+			transform.position = new Vector3 (Mathf.Lerp (transform.position.x, 0, (Time.time - startTime) / 2), Mathf.Lerp (transform.position.y, 0, (Time.time - startTime) / 2), transform.position.z);
 		} else
 			enabled = false;
 	}

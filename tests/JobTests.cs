@@ -402,7 +402,7 @@ public class JobTests {
 
 	[Fact]
 	public void J25_Terrain_moves_and_wraps_selection_jets_spin_and_the_gui_element_settles() {
-		Do("wait 0.1");
+		Do("wait 2.2");
 		Assert.Equal(Vector3.zero, Find("GuiElement").transform.position);
 		Assert.False(Find("GuiElement").GetComponent<GUIScrollar>().enabled);
 		var spin = Find("SpinJet1").transform;
