@@ -75,7 +75,7 @@ public class PlayerHealthScript : MonoBehaviour {
 						
 						value--;
 				}
-		// Started on every call, so each later death collision queues another GameEnd.
+		// Started on every call; the first GameEnd turns the jet off, which stops the others.
 		StartCoroutine("GameOverWait");
 	 }
 
