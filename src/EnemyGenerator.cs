@@ -36,7 +36,7 @@ public class EnemyGenerator : MonoBehaviour {
 		// Needs at least 5 prefabs; indices 0 to 4.
 		int EnemyPicker = Random.Range(0,5);	
 		
-		Transform temporaryenemyHolder = Instantiate(enemyprefeb[EnemyPicker],positions[TranformPicker].transform.position, positions[TranformPicker].transform.rotation) as Transform;
+		Instantiate(enemyprefeb[EnemyPicker],positions[TranformPicker].transform.position, positions[TranformPicker].transform.rotation);
 		
 	}
 
@@ -46,9 +46,9 @@ public class EnemyGenerator : MonoBehaviour {
 		int EnemyPicker = Random.Range(0,5);
 		int EnemyPicker2 = Random.Range(0,5);	
 		
-		Transform temporaryenemyHolder = Instantiate(enemyprefeb[EnemyPicker],positions[TranformPicker].transform.position, positions[TranformPicker].transform.rotation) as Transform;
+		Instantiate(enemyprefeb[EnemyPicker],positions[TranformPicker].transform.position, positions[TranformPicker].transform.rotation);
 		// All enemies in a group spawn on the same point with the same rotation.
-		Transform temporaryenemyHolder2 = Instantiate(enemyprefeb[EnemyPicker2],positions[TranformPicker].transform.position, positions[TranformPicker].transform.rotation) as Transform;		
+		Instantiate(enemyprefeb[EnemyPicker2],positions[TranformPicker].transform.position, positions[TranformPicker].transform.rotation);		
 		
 	}
 
@@ -59,9 +59,9 @@ public class EnemyGenerator : MonoBehaviour {
 		int EnemyPicker2 = Random.Range(0,5);
 		int EnemyPicker3 = Random.Range(0,5);	
 		
-		Transform temporaryenemyHolder = Instantiate(enemyprefeb[EnemyPicker],positions[TranformPicker].transform.position, positions[TranformPicker].transform.rotation) as Transform;
-		Transform temporaryenemyHolder2 = Instantiate(enemyprefeb[EnemyPicker2],positions[TranformPicker].transform.position, positions[TranformPicker].transform.rotation) as Transform;	
-		Transform temporaryenemyHolder3 = Instantiate(enemyprefeb[EnemyPicker3],positions[TranformPicker].transform.position, positions[TranformPicker].transform.rotation) as Transform;	
+		Instantiate(enemyprefeb[EnemyPicker],positions[TranformPicker].transform.position, positions[TranformPicker].transform.rotation);
+		Instantiate(enemyprefeb[EnemyPicker2],positions[TranformPicker].transform.position, positions[TranformPicker].transform.rotation);	
+		Instantiate(enemyprefeb[EnemyPicker3],positions[TranformPicker].transform.position, positions[TranformPicker].transform.rotation);	
 		
 	}
 

@@ -46,7 +46,7 @@ public class MissileGenerator : MonoBehaviour {
 		
 		
 		// Spawns at y 1.5 using the spawner's own z.
-		Transform temporaryenemyHolder = Instantiate(Missile,new Vector3(positionx,1.5f,transform.position.z), Missile.transform.rotation) as Transform;
+		Instantiate(Missile,new Vector3(positionx,1.5f,transform.position.z), Missile.transform.rotation);
 		
 	}
 	
