@@ -32,36 +32,36 @@ public class EnemyGenerator : MonoBehaviour {
 	public void GenerateEnemy1 () 
 	{
 		// The int overload excludes the max, so only positions[0] and positions[1] are ever used.
-		int TranformPicker = Random.Range(0,2);
+		int PositionPicker = Random.Range(0,2);
 		// Needs at least 5 prefabs; indices 0 to 4.
 		int EnemyPicker = Random.Range(0,5);	
 		
-		Instantiate(enemyprefeb[EnemyPicker],positions[TranformPicker].transform.position, positions[TranformPicker].transform.rotation);
+		Instantiate(enemyprefeb[EnemyPicker],positions[PositionPicker].transform.position, positions[PositionPicker].transform.rotation);
 		
 	}
 
 	public void GenerateEnemy2 () 
 	{
-		int TranformPicker = Random.Range(0,2);
+		int PositionPicker = Random.Range(0,2);
 		int EnemyPicker = Random.Range(0,5);
 		int EnemyPicker2 = Random.Range(0,5);	
 		
-		Instantiate(enemyprefeb[EnemyPicker],positions[TranformPicker].transform.position, positions[TranformPicker].transform.rotation);
+		Instantiate(enemyprefeb[EnemyPicker],positions[PositionPicker].transform.position, positions[PositionPicker].transform.rotation);
 		// All enemies in a group spawn on the same point with the same rotation.
-		Instantiate(enemyprefeb[EnemyPicker2],positions[TranformPicker].transform.position, positions[TranformPicker].transform.rotation);		
+		Instantiate(enemyprefeb[EnemyPicker2],positions[PositionPicker].transform.position, positions[PositionPicker].transform.rotation);		
 		
 	}
 
 	public void GenerateEnemy3 () 
 	{
-		int TranformPicker = Random.Range(0,2);
+		int PositionPicker = Random.Range(0,2);
 		int EnemyPicker = Random.Range(0,5);
 		int EnemyPicker2 = Random.Range(0,5);
 		int EnemyPicker3 = Random.Range(0,5);	
 		
-		Instantiate(enemyprefeb[EnemyPicker],positions[TranformPicker].transform.position, positions[TranformPicker].transform.rotation);
-		Instantiate(enemyprefeb[EnemyPicker2],positions[TranformPicker].transform.position, positions[TranformPicker].transform.rotation);	
-		Instantiate(enemyprefeb[EnemyPicker3],positions[TranformPicker].transform.position, positions[TranformPicker].transform.rotation);	
+		Instantiate(enemyprefeb[EnemyPicker],positions[PositionPicker].transform.position, positions[PositionPicker].transform.rotation);
+		Instantiate(enemyprefeb[EnemyPicker2],positions[PositionPicker].transform.position, positions[PositionPicker].transform.rotation);	
+		Instantiate(enemyprefeb[EnemyPicker3],positions[PositionPicker].transform.position, positions[PositionPicker].transform.rotation);	
 		
 	}
 

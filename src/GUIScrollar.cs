@@ -8,9 +8,9 @@ public class GUIScrollar : MonoBehaviour {
 	void Start () {
 
 		startTime = Time.time;
-		float mnMax = Random.Range(1f,2f);
-		// Random.Range(-1,1) on ints gives only -1 or 0, so x starts at -mnMax or 0.
-		transform.position = new Vector3(mnMax * (Random.Range(-1,1)), mnMax,transform.position.z);
+		float startOffset = Random.Range(1f,2f);
+		// Random.Range(-1,1) on ints gives only -1 or 0, so x starts at -startOffset or 0.
+		transform.position = new Vector3(startOffset * (Random.Range(-1,1)), startOffset,transform.position.z);
 	}
 	
 	// Update is called once per frame

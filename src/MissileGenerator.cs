@@ -30,16 +30,16 @@ public class MissileGenerator : MonoBehaviour {
 	public void GenerateMissile () 
 	{
 		// 1 to 3; each value maps to a fixed spawn x.
-		int mnValue = Random.Range(1,4);
-		if(mnValue == 1)
+		int positionPicker = Random.Range(1,4);
+		if(positionPicker == 1)
 		{
 			positionx = -0.5f;
 		}
-		else if(mnValue == 2)
+		else if(positionPicker == 2)
 		{
 			positionx = 0.7f;
 		}
-		else if(mnValue == 3)
+		else if(positionPicker == 3)
 		{
 			positionx = 0.0f;
 		}

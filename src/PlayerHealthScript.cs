@@ -9,7 +9,7 @@ public class PlayerHealthScript : MonoBehaviour {
 	public GameObject shockwave;
 	public GameObject smoke;
 
-	private int value;
+	private int explosionsLeft;
 
 	
 	
@@ -18,7 +18,7 @@ public class PlayerHealthScript : MonoBehaviour {
 	{
 
 		// Reset on each enable so the explosion plays once per life.
-		value = 1;
+		explosionsLeft = 1;
 	}
 	
 	// Update is called once per frame
@@ -42,7 +42,7 @@ public class PlayerHealthScript : MonoBehaviour {
 			}
 		}
 
-		// Runs on every collision once life is zero or below, but value keeps the explosion from
+		// Runs on every collision once life is zero or below, but explosionsLeft keeps the explosion from
 		// repeating.
 		if(GameManager.Instance.PlayerLife <= 0)
 		{
@@ -61,8 +61,8 @@ public class PlayerHealthScript : MonoBehaviour {
 
 	public void Explosion ()
 	 {
-		// Runs at most once per enable, since value drops from 1 to 0.
-		while (value == 1) 
+		// Runs at most once per enable, since explosionsLeft drops from 1 to 0.
+		while (explosionsLeft == 1) 
 		{
 						SoundManager.PlaySFX ("Explosion");
 						if (explosionPrefab != null) {
@@ -73,7 +73,7 @@ public class PlayerHealthScript : MonoBehaviour {
 						}
 
 						
-						value--;
+						explosionsLeft--;
 				}
 		// Started on every call; the first GameEnd turns the jet off, which stops the others.
 		StartCoroutine("GameOverWait");
@@ -86,16 +86,16 @@ public class PlayerHealthScript : MonoBehaviour {
 		// resetting life to 100.
 		if (GameManager.Instance.PlayerLife <= 0) 
 		{
-			foreach(Renderer componet in rendererComponents)
+			foreach(Renderer component in rendererComponents)
 			{
-				componet.enabled = false;
+				component.enabled = false;
 			}
 		} 
 		else 
 		{
-			foreach(Renderer componet in rendererComponents)
+			foreach(Renderer component in rendererComponents)
 			{
-				componet.enabled = true;
+				component.enabled = true;
 			}
 		}
 
