@@ -22,8 +22,8 @@ public class EnemyHealthScript : MonoBehaviour {
 		{
 			SoundManager.PlaySFX("Explosion");
 
-			int destraoyscore = Random.Range(1,6);
-			GameManager.Instance.Score += destraoyscore;
+			int destroyScore = Random.Range(1,6);
+			GameManager.Instance.Score += destroyScore;
 			GameManager.Instance.EnemyKilled ++;
 
 			// Destruction is deferred to the end of the frame, so transform is still valid for the

@@ -8,7 +8,7 @@ public class SeekerController : MonoBehaviour {
 
 	public GameObject TargetPlane;
 
-	private GameObject[] gameobjectsearch;
+	private GameObject[] enemies;
 	private GameObject closest;	
 
 	// Use this for initialization
@@ -45,14 +45,14 @@ public class SeekerController : MonoBehaviour {
 	public GameObject FindClosestEnemy() 
 	{
 		// Find all game objects with tag enemy
-		gameobjectsearch = GameObject.FindGameObjectsWithTag("enemy");
+		enemies = GameObject.FindGameObjectsWithTag("enemy");
 	
 		float distance = Mathf.Infinity;
 		// Distances are measured from a point 1.5 units ahead on z, not from the missile's own
 		// position.
 		Vector3 position = transform.position + new Vector3(0,0,1.5f);//missile position
 		
-		foreach (GameObject go in gameobjectsearch) 
+		foreach (GameObject go in enemies) 
 		{
 			Vector3 diff = new Vector3(go.transform.position.x - position.x,go.transform.position.y - position.y, go.transform.position.z - position.z);
 			float curDistance = diff.sqrMagnitude;
@@ -68,10 +68,10 @@ public class SeekerController : MonoBehaviour {
 	}
 	
 	
-	public void OnCollisionEnter(Collision colison)
+	public void OnCollisionEnter(Collision collision)
 	 { 
-		// rotate the object so that the y-axis faces along teh surface normal //
-		ContactPoint contact = colison.contacts[0];
+		// rotate the object so that the y-axis faces along the surface normal //
+		ContactPoint contact = collision.contacts[0];
 		Quaternion rot =  Quaternion.FromToRotation(Vector3.up, contact.normal);
 		Vector3 pos = contact.point;	
 			
@@ -82,7 +82,7 @@ public class SeekerController : MonoBehaviour {
 
 		// Only an enemy hit removes the missile; other hits leave smoke and let it fly on until
 		// its lifetime runs out.
-		if(colison.gameObject.tag.Equals("enemy"))
+		if(collision.gameObject.tag.Equals("enemy"))
 		{
 			Destroy(gameObject);
 		}	 
